@@ -33,9 +33,14 @@ public class JobTests : IDisposable
         MonoBehaviour.RunFrame();
     }
 
-    void OpenHeart()
+    void TapChest()
     {
         Play(() => scene.areas[0].OnPointerClick(null));
+    }
+
+    void OpenHeart()
+    {
+        TapChest();
         Play(scene.partList.transform.Cast<Transform>().First().GetComponent<PartHandler>().OnButtonPress);
     }
 
@@ -58,7 +63,7 @@ public class JobTests : IDisposable
     [Fact]
     public void Tapping_an_area_lists_its_parts()
     {
-        Play(() => scene.areas[0].OnPointerClick(null));
+        TapChest();
         Assert.Equal("Chest", scene.title.text);
         Assert.Equal(new[] { "Heart", "Lungs" }, Labels(scene.partList));
         Assert.True(scene.areaCanvas.activeSelf);
@@ -105,7 +110,7 @@ public class JobTests : IDisposable
     [Fact]
     public void Home_shows_the_model_and_clears_the_parts()
     {
-        Play(() => scene.areas[0].OnPointerClick(null));
+        TapChest();
         Play(scene.home.BackButton);
         Assert.True(scene.humanBody.activeSelf);
         Assert.False(scene.areaCanvas.activeSelf);
@@ -174,7 +179,7 @@ public class JobTests : IDisposable
         scene.areas[1].Id = "09";
         Assert.StartsWith("Something is wrong with data", Assert.Throws<Exception>(() => scene.areas[1].OnPointerClick(null)).Message);
 
-        Play(() => scene.areas[0].OnPointerClick(null));
+        TapChest();
         PartHandler heart = scene.partList.transform.Cast<Transform>().First().GetComponent<PartHandler>();
         heart.DisorderPrefab = scene.title.gameObject;
         Assert.Equal("Could not get script.", Assert.Throws<Exception>(heart.OnButtonPress).Message);
